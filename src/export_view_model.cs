@@ -1,4 +1,3 @@
-using BOM_List_Generator.ui;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -1,5 +1,4 @@
 using Autodesk.AutoCAD.DatabaseServices;
-using BOM_List_Generator.ui;
 
 namespace BOM_List_Generator
 {
