@@ -46,12 +46,12 @@ namespace BOM_List_Generator
 
         private void Tutorial_Click(object sender, RoutedEventArgs e)
         {
-
+            vm.Blk_VM.Tutorial();
         }
 
         private void Email_Click(object sender, RoutedEventArgs e)
         {
-
+            vm.Blk_VM.Email();
         }
 
         #endregion
