@@ -26,7 +26,7 @@ namespace BOM_List_Generator
       string_collection result;
       try
       {
-        using (System.IO.Stream reader = new System.IO.FileStream(att_path, System.IO.FileMode.Open))
+        using (System.IO.Stream reader = new System.IO.FileStream(att_path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
         {
           result = serializer.Deserialize(reader) as string_collection;
         }

@@ -107,13 +107,13 @@ namespace BOM_List_Generator
     }
 
     /// <summary>
-    /// Message is set to success after the call, overwriting whatever Save_String_Collection
-    /// reported, even on failure.
+    /// Message is set to success only when Save_String_Collection succeeded; otherwise its failure
+    /// message stays.
     /// </summary>
     public void save_to_project()
     {
-      this.Save_String_Collection(Att_Names.ToArray(), this.f_name);
-      Message = "attributes saved successfully";
+      if (this.Save_String_Collection(Att_Names.ToArray(), this.f_name))
+        Message = "attributes saved successfully";
     }
 
     /// <summary>
@@ -131,10 +131,10 @@ namespace BOM_List_Generator
       }
       var file = new System.IO.FileInfo(file_path);
       string msg = string.Empty;
-      d.serialize_to_xml(file, out msg);
+      bool saved = d.serialize_to_xml(file, out msg);
 
       Message = msg;
-      return true;
+      return saved;
     }
   }
 }

@@ -75,6 +75,7 @@ namespace BOM_List_Generator
                 return;
             }
 
+            bool extracted = true;
             foreach (Document doc in docs)
             {
                 // Rows are matched on the full document name, so the list must have been built
@@ -89,12 +90,12 @@ namespace BOM_List_Generator
                 // lock to access a document's database from outside that document's own command.
                 using (doc.LockDocument())
                 {
-                    model.extract_to_xml(doc.Database, path, name);
+                    extracted &= model.extract_to_xml(doc.Database, path, name);
                 }
             }
 
-            // This is set whether or not any drawing matched the selection.
-            Message = "All documents are extracted !";
+            // Success is reported whether or not any drawing matched the selection.
+            Message = extracted ? "All documents are extracted !" : "Some documents could not be extracted.";
         }
         #endregion
 
@@ -233,7 +234,7 @@ namespace BOM_List_Generator
             }
             catch (Exception ex)
             {
-                string error_message = ex.Message;
+                Message = ex.Message;
                 return false;
             }
 

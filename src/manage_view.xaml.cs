@@ -61,9 +61,9 @@ namespace BOM_List_Generator
             string repo_path = Properties.Settings.Default.RepoPath;
 
             // project path
-            string full_path = Path.Combine(repo_path, vm.Current_Project);
+            string full_path = Path.Combine(repo_path, vm.Current_Project ?? "");
 
-            if (!Directory.Exists(full_path)) // project invalid
+            if (string.IsNullOrWhiteSpace(vm.Current_Project) || !Directory.Exists(full_path)) // project invalid
             {
                 vm.Message = "Please set up a project to continue";
                 return;

@@ -24,19 +24,18 @@ namespace BOM_List_Generator
         private string _repo;
 
         /// <summary>
-        /// On an invalid master directory this returns before All_Projects is created, so it stays
-        /// null.
+        /// On an invalid master directory this returns with All_Projects empty.
         /// </summary>
         public manage_view_model(string repo)
         {
             _repo = repo;
+            All_Projects = new ObservableCollection<string>();
             if (string.IsNullOrWhiteSpace(repo) || !Directory.Exists(repo))
             {
                 Message = "Please set master directory in settings";
                 return;
             }
 
-            All_Projects = new ObservableCollection<string>();
             DirectoryInfo di = new DirectoryInfo(repo);
             DirectoryInfo[] childDir = di.GetDirectories();
             // get all project names
@@ -55,8 +54,8 @@ namespace BOM_List_Generator
             }
             else
             {
-                Message = "Please select a project to export.";
                 Current_Project = "";
+                Message = "Please select a project to export.";
                 Is_Current_Set = false;
             }
         }
@@ -126,7 +125,8 @@ namespace BOM_List_Generator
                 else
                 {
                     Current_Project = Selected_Project;
-                    Message = string.Format("Project \"{0}\" is set as the current", Selected_Project);
+                    if (validate_current_project_directory())
+                        Message = string.Format("Project \"{0}\" is set as the current", Selected_Project);
                 }
             }
             else
@@ -143,7 +143,6 @@ namespace BOM_List_Generator
         public void Add_New_Project(string project)
         {
             string repo_path = Properties.Settings.Default["RepoPath"] as string;
-            DirectoryInfo SettingFolder = new DirectoryInfo(repo_path);
             if (string.IsNullOrEmpty(project))
             {
                 Message = "The New Project Name needs to be filled in.";
@@ -159,12 +158,12 @@ namespace BOM_List_Generator
 
             try
             {
-
+                DirectoryInfo SettingFolder = new DirectoryInfo(repo_path);
                 Selected_Project = project.Trim();
                 DirectoryInfo[] Projects = SettingFolder.GetDirectories();
                 foreach (DirectoryInfo p in Projects)
                 {
-                    if (p.Name == Selected_Project)
+                    if (string.Equals(p.Name, Selected_Project, StringComparison.OrdinalIgnoreCase))
                     {
                         Message = string.Format("Project  \"{0}\"  already exites", Selected_Project);
                         return;
@@ -240,7 +239,7 @@ namespace BOM_List_Generator
         /// </summary>
         private bool validate_current_project_directory()
         {
-            if (string.IsNullOrWhiteSpace(Current_Project.Trim()))
+            if (string.IsNullOrWhiteSpace(Current_Project))
             {
                 return false;
             }

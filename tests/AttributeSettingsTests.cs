@@ -61,6 +61,12 @@ namespace BOM_List_Generator.Tests
             Assert.Equal(new[] { "Width" }, again.Dyn_VM.Att_Names);
             Assert.Equal(new[] { "BlockName" }, again.Blk_VM.Includes.Select(x => x.Full_Name));
             Assert.Equal(new[] { "BlockHandle", "BlockPosition" }, again.Blk_VM.Excludes.Select(x => x.Full_Name));
+
+            string broken = Workspace.NewFolder();
+            File.WriteAllText(Path.Combine(broken, "project_setting"), "");
+            var failed = new attribute_manage_view_model(broken);
+            failed.Save();
+            Assert.Equal("Repo directory and project is not properly set", failed.Att_VM.Message);
         }
     }
 }

@@ -43,6 +43,11 @@ namespace BOM_List_Generator.Tests
             Assert.Contains("BlockName=DOOR", Pairs(blocks[1].tuple_list_properties));
             Assert.Empty(blocks[2].tuple_list_static);
             Assert.Contains("BlockName=PLAIN", Pairs(blocks[2].tuple_list_properties));
+
+            Directory.CreateDirectory(Path.Combine(master, "P1", "A-102.xml"));
+            vm.Select_All();
+            vm.Extract();
+            Assert.Equal("Some documents could not be extracted.", vm.Message);
         }
 
         private static string[] Pairs(List<Serializable_Tuple<string, string>> list)

@@ -65,5 +65,20 @@ namespace BOM_List_Generator.Tests
             Assert.False(Directory.Exists(Path.Combine(master, "P2")));
             Assert.Equal(new[] { "P1" }, vm.All_Projects);
         }
+
+        [Fact]
+        public void Without_a_master_directory_the_buttons_answer_with_messages()
+        {
+            Settings.Default.RepoPath = "";
+            var vm = new manage_view_model("");
+
+            vm.Add_New_Project("P1");
+            Assert.NotEmpty(vm.Message);
+            vm.Selected_Project = "P1";
+            vm.SetCurrentProject();
+            Assert.Equal("Project needs to be added before set to current", vm.Message);
+            vm.RemoveDirectory();
+            Assert.Equal("Project does not exist", vm.Message);
+        }
     }
 }
