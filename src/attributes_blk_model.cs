@@ -31,9 +31,8 @@ namespace BOM_List_Generator
           result = serializer.Deserialize(reader) as string_collection;
         }
       }
-      catch ( Exception e)
+      catch
       {
-        string str = e.Message;
         result = new string_collection();
       }
       return result.strings;
@@ -45,15 +44,13 @@ namespace BOM_List_Generator
     public static bool try_save_blk_props(string project_dir, List<string> atts)
     {
       string att_path = get_file_path(project_dir);
-      XmlSerializer serializer = new XmlSerializer(typeof(string_collection));
       string_collection result = new string_collection(atts.ToArray());
       try
       {
         Xml_Functions.Xml_Handler.SerializeToFile(result, new System.IO.FileInfo(att_path));
       }
-      catch (Exception e)
+      catch
       {
-        string str = e.Message;
         return false;
       }
       return true;

@@ -58,9 +58,8 @@ namespace BOM_List_Generator
       {
         return System.IO.Directory.Exists(project_directory);
       }
-      catch (Exception e)
+      catch
       {
-        string str = e.Message;
         return false;
       }
     }

@@ -34,8 +34,7 @@ namespace BOM_List_Generator
         public void cmd_generate()
         {
 
-            object setting = Properties.Settings.Default["RepoPath"];
-            string repo_path = setting as string;
+            string repo_path = Properties.Settings.Default.RepoPath;
 
 
             // get repo directory
