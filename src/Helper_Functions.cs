@@ -54,7 +54,7 @@ namespace BOM_List_Generator
           foreach (ObjectId att_id in att_col)
           {
             AttributeReference att = trans.GetObject(att_id, OpenMode.ForRead) as AttributeReference;
-            Serializable_Tuple<string, string> tup = new Tuple<string, string>(att.Tag.ToString(), att.TextString);
+            Serializable_Tuple<string, string> tup = new Tuple<string, string>(att.Tag, att.TextString);
             static_inner_collection.add(tup, block_info_type.sta_attributes);
           }
         }

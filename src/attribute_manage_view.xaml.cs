@@ -140,7 +140,7 @@ namespace BOM_List_Generator
 
             // Saved_Value is read from the input view model, which outlives the disposed box.
             string name = inputvm.Saved_Value.Trim();
-            if (!string.IsNullOrEmpty(name) && !string.IsNullOrWhiteSpace(name))
+            if (!string.IsNullOrWhiteSpace(name))
             {
                 names = name;
                 return true;

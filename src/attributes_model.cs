@@ -16,8 +16,7 @@ namespace BOM_List_Generator
       try
       {
         f = new FileInfo(full_path);
-        if (f.Exists) return true;
-        else return false;
+        return f.Exists;
       }
       catch
       {

@@ -191,13 +191,13 @@ namespace BOM_List_Generator
         {
             if (!All_Projects.Contains(Selected_Project))
             {
-                Message = string.Format("Project does not exist");
+                Message = "Project does not exist";
                 return;
             }
 
             if (Selected_Project == Current_Project)
             {
-                Message = string.Format("Project is Current.");
+                Message = "Project is Current.";
                 return;
             }
 
