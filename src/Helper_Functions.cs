@@ -76,32 +76,32 @@ namespace BOM_List_Generator
         BlockReference blockRef = trans.GetObject(id, OpenMode.ForRead) as BlockReference;
         if (blockRef != null )
         {
-          foreach (string properties in block_property_type.all_properties)
+          foreach (string property in block_property_type.all_properties)
           {
             Tuple<string, string> tup = null;
-            if (properties == block_property_type.name) 
+            if (property == block_property_type.name) 
             {
-              tup = new Tuple<string, string>(properties, blockRef.Name);
+              tup = new Tuple<string, string>(property, blockRef.Name);
               // For a dynamic block the reference's own Name can be an anonymous block, so the
               // name is taken from the dynamic block definition instead.
               if (blockRef.IsDynamicBlock)
               {
-                var b = trans.GetObject(blockRef.DynamicBlockTableRecord, OpenMode.ForRead) as BlockTableRecord;
-                tup = new Tuple<string, string>(properties, b.Name);
+                var dynamic_block = trans.GetObject(blockRef.DynamicBlockTableRecord, OpenMode.ForRead) as BlockTableRecord;
+                tup = new Tuple<string, string>(property, dynamic_block.Name);
               }
             }
-            else if (properties == block_property_type.position )
+            else if (property == block_property_type.position )
             {
-              tup = new Tuple<string, string>(properties, Block_Handler.GetBlockPositionString(id));
+              tup = new Tuple<string, string>(property, Block_Handler.GetBlockPositionString(id));
             }
-            else if (properties == block_property_type.handle )
+            else if (property == block_property_type.handle )
             {
               string id_string;
               // If the handle cannot be read, tup stays null and a null entry is added for the
               // handle.
               if (Block_Handler.TryGetBlockRefHandle(id, out id_string))
               {
-                tup = new Tuple<string, string>(properties, id_string);
+                tup = new Tuple<string, string>(property, id_string);
               }
             }
             else

@@ -42,10 +42,10 @@ namespace BOM_List_Generator
       Message = string.Empty;
       // Excludes are the known properties not already saved; saved names that are not among them
       // still appear in Includes.
-      var orginal_props = block_property_type.all_properties;
+      var original_props = block_property_type.all_properties;
       var saved_props = attributes_blk_model.get_export_blk_props(project_dir);
       saved_props.Sort();
-      var rest_props = orginal_props.Except(saved_props).ToList();
+      var rest_props = original_props.Except(saved_props).ToList();
       rest_props.Sort();
       Includes = new ObservableCollection<att_entry>(saved_props.Select(x => new att_entry(x)));
       Excludes = new ObservableCollection<att_entry>(rest_props.Select(x => new att_entry(x)));

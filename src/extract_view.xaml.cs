@@ -37,10 +37,10 @@ namespace BOM_List_Generator
             {
 
                 manage_view_model vm_manage = new manage_view_model(repo_path);
-                using (manage_view view0 = new manage_view(vm_manage))
+                using (manage_view view = new manage_view(vm_manage))
                 {
-                    view0.Owner = this;
-                    view0.ShowDialog();
+                    view.Owner = this;
+                    view.ShowDialog();
                 }
                 // This runs after the dialog closes, whatever the outcome. The extract setter
                 // saves the value to settings even when it did not change.

@@ -137,10 +137,10 @@ namespace BOM_List_Generator
         /// </summary>
         public void ChangeDir()
         {
-            string temp = string.Empty;
-            if (File_Handler.try_select_a_directory(out temp))
+            string selected_path = string.Empty;
+            if (File_Handler.try_select_a_directory(out selected_path))
             {
-                Repo_Path = temp;
+                Repo_Path = selected_path;
                 Current_Project = "";
                 Message = "Master directory updated. Please select current project.";
             }

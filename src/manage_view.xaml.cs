@@ -23,13 +23,13 @@ namespace BOM_List_Generator
         /// </summary>
         private void btn_Add_Click(object sender, RoutedEventArgs e)
         {
-            basic_input_box_vm bb = new basic_input_box_vm("");
-            using (basic_input_box b = new basic_input_box(bb))
+            basic_input_box_vm inputvm = new basic_input_box_vm("");
+            using (basic_input_box input = new basic_input_box(inputvm))
             {
-                b.Owner = this;
-                if (b.ShowDialog() == true)
+                input.Owner = this;
+                if (input.ShowDialog() == true)
                 {
-                    vm.Add_New_Project(bb.Saved_Value);
+                    vm.Add_New_Project(inputvm.Saved_Value);
                 }
             }
         }

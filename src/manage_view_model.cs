@@ -158,9 +158,9 @@ namespace BOM_List_Generator
 
             try
             {
-                DirectoryInfo SettingFolder = new DirectoryInfo(repo_path);
+                DirectoryInfo RepoFolder = new DirectoryInfo(repo_path);
                 Selected_Project = project.Trim();
-                DirectoryInfo[] Projects = SettingFolder.GetDirectories();
+                DirectoryInfo[] Projects = RepoFolder.GetDirectories();
                 foreach (DirectoryInfo p in Projects)
                 {
                     if (string.Equals(p.Name, Selected_Project, StringComparison.OrdinalIgnoreCase))
@@ -172,7 +172,7 @@ namespace BOM_List_Generator
 
                 // The list is only extended after the folder is created, so a failed creation
                 // leaves the list unchanged.
-                SettingFolder.CreateSubdirectory(Selected_Project);
+                RepoFolder.CreateSubdirectory(Selected_Project);
                 Message = string.Format("Project  \"{0}\"  is created successfully. ", Selected_Project);
                 All_Projects.Add(Selected_Project);
             }
@@ -201,25 +201,25 @@ namespace BOM_List_Generator
                 return;
             }
 
-            string t = Selected_Project;
+            string project_name = Selected_Project;
             try
             {
                 string repo_path = Properties.Settings.Default["RepoPath"] as string;
-                DirectoryInfo SettingFolder = new DirectoryInfo(repo_path);
+                DirectoryInfo RepoFolder = new DirectoryInfo(repo_path);
 
                 // The name is used as a search pattern. Add_New_Project rejects invalid file-name
                 // characters, which on Windows include '*' and '?', so for names created there
                 // only that folder matches.
-                DirectoryInfo[] Projects = SettingFolder.GetDirectories(Selected_Project);
+                DirectoryInfo[] Projects = RepoFolder.GetDirectories(Selected_Project);
                 DirectoryInfo thisProject = Projects[0];
                 thisProject.Delete(true);
                 All_Projects.Remove(Selected_Project);
-                Message = string.Format("Project  \"{0}\"  is deleted successfully", t);
+                Message = string.Format("Project  \"{0}\"  is deleted successfully", project_name);
             }
             catch
             {
                 // Every failure lands here, including a name with no matching folder.
-                Message = string.Format("ERROR :   \"{0}\"  file in use or unavailable", t);
+                Message = string.Format("ERROR :   \"{0}\"  file in use or unavailable", project_name);
             }
         }
         #endregion
